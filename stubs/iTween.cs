@@ -9,7 +9,8 @@ public class iTween : MonoBehaviour
 	public enum EaseType { linear, easeInOutElastic }
 
 	Vector3 from, to;
-	float time, elapsed;
+	float time;
+	double start = Host.time;
 	bool local;
 	EaseType ease;
 	string oncomplete;
@@ -45,8 +46,7 @@ public class iTween : MonoBehaviour
 
 	void Update ()
 	{
-		elapsed += Host.step;
-		float k = Math.Min (1, elapsed / time);
+		float k = (float)Math.Min (1, (Host.time - start) / time + 1e-6);
 		var at = k >= 1 ? to : from + (to - from) * (ease == EaseType.linear ? k : Elastic (k));
 		if (local)
 		{
