@@ -25,6 +25,8 @@ public static class Scenes
 		Host.AddScene (1, "LoadingScene", () => Add<LoadingScene> ("loading"));
 		Host.AddScene (3, "pressing", Pressing);
 		Host.AddScene (4, "cutting", Cutting);
+		Host.AddScene (5, "stitching", Stitching);
+		Host.AddScene (6, "dress-up", DressUp);
 	}
 
 	public static GameObject Make (string name, GameObject parent = null, params Type[] parts)
@@ -206,6 +208,60 @@ public static class Scenes
 		Button ("on1", canvas, cut.dot_machine_on, false);
 		Button ("on2", canvas, cut.cutting_machine_on, false);
 		Pass (machine, dresses, () => true);
+	}
+
+	static void Stitching ()
+	{
+		var sew = Add<dress_stiching_scipt> ("stitching");
+		Art (sew);
+		sew.selected_color = new[] { Color.red, Color.green, Color.blue, Color.yellow };
+		var dresses = Dresses (sew, "dress", new[] { 125, 142, 121 }, typeof (color_dot_script), "middel", "t1");
+		foreach (var dress in dresses.Keys)
+		{
+			dress.transform.Find ("middel").gameObject.AddComponent<BoxCollider> ().enabled = false;
+			dress.transform.Find ("t1").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
+		}
+		var needle = Make ("needle1", null, typeof (BoxCollider), typeof (Animator));
+		needle.tag = "needal";
+		needle.GetComponent<BoxCollider> ().enabled = false;
+		needle.GetComponent<Animator> ().enabled = false;
+		foreach (var name in new[] { "real_machine", "tread", "thread1" })
+		{
+			Make (name, null, typeof (SpriteRenderer), typeof (Animator)).GetComponent<Animator> ().enabled = false;
+		}
+		At (Add<Animator> ("t_machine").gameObject, -9, 2.39f);
+		Make ("siching_machine");
+		Add<AudioSource> ("sewing machine");
+		var canvas = Stage (sew.gotonext);
+		Button ("real_button", canvas, sew.real_button_working, false);
+		Panel (canvas, "real_panal", "thread", sew.selected_real);
+		Button ("m_on", canvas, sew.machine_on).GetComponent<Button> ().enabled = false;
+		Button ("m_off", canvas, sew.machine_off, false);
+		Button ("texture_button", canvas, sew.texture_button_working, false);
+		Panel (canvas, "texture_panal", "pattern", sew.selected_texture);
+		Button ("t_on", canvas, sew.texture_machine_working, false);
+		Pass (needle, dresses, () => GameObject.Find ("middel").GetComponent<BoxCollider> ().enabled);
+	}
+
+	static void DressUp ()
+	{
+		var up = Add<dress_up_script> ("dress_up");
+		Art (up);
+		Dresses (up, "outfit", null, null, "dress#", "t1");
+		foreach (var name in new[] { "h_n1", "h_bag", "h_crown" })
+		{
+			Add<SpriteRenderer> (name).enabled = false;
+		}
+		Add<ParticleSystem> ("part_thrd");
+		var canvas = Stage (up.gotonext);
+		var buttons = Make ("buttons", canvas);
+		At (buttons, 0, -1000);
+		Button ("necklus_button", buttons, up.necklus_panal_open).AddComponent<Animator> ();
+		Button ("bag_button", buttons, up.bag_panal_open).AddComponent<Animator> ();
+		Button ("crown_button", buttons, up.crown_panal_open).AddComponent<Animator> ();
+		Panel (canvas, "necklus_panal", "necklace", up.necklus_working);
+		Panel (canvas, "bag_panal", "bag", up.bag_working);
+		Panel (canvas, "crown_panal", "crown", up.crown_working);
 	}
 
 	/// <summary>One line of what the player sees: the drawn sprites and where they are, the dots shown, where next is.</summary>

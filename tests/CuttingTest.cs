@@ -45,6 +45,6 @@ public class CuttingTest : EngineTest
 		Assert.All (dots, d => Assert.False (d.enabled));
 		Assert.Equal (new Vector3 (316, -99, 0), At ("next"));
 		Wait (() => Host.scene == 1);
-		Assert.Equal (5, LoadingScene.SceneNumber);
+		Wait (() => Host.scene == 5);
 	}
 }
