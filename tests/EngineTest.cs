@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -14,6 +15,7 @@ public abstract class EngineTest
 		GameManager.Instance = new GameManager ();
 		DorbeVan.defalultInit = false;
 		AdmobScript.bannerView = null;
+		typeof (AdcolonyAds).GetField ("OnRewardedCompleted", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
 	}
 
 	/// <summary>The example's scenes, with the player's shape and colour, scene loaded.</summary>
