@@ -17,6 +17,8 @@ public class AdcolonyAds : MonoBehaviour
     public delegate void actionRewardedCompleted();
     public static event actionRewardedCompleted OnRewardedCompleted;
     static System.Action<string, bool, string, int> bt;
+    System.Action<InterstitialAd> requested, closed, expiring;
+    System.Action<string, bool, string, int> granted;
 
 
     void Awake()
@@ -30,6 +32,15 @@ public class AdcolonyAds : MonoBehaviour
     void Start()
     {
         InitAdcolony();
+    }
+
+    // The SDK's events are static, so a reloaded scene's copy would add its handlers beside these.
+    void OnDestroy()
+    {
+        AdColony.Ads.OnRequestInterstitial -= requested;
+        AdColony.Ads.OnClosed -= closed;
+        AdColony.Ads.OnExpiring -= expiring;
+        AdColony.Ads.OnRewardGranted -= granted;
     }
 
 
@@ -62,15 +73,15 @@ public class AdcolonyAds : MonoBehaviour
     {
         // Rewarded ads are loaded through RequestInterstitialAd too, so this one callback receives
         // both kinds and the zone ID decides which field to fill.
-        AdColony.Ads.OnRequestInterstitial += (ad) =>
+        AdColony.Ads.OnRequestInterstitial += requested = (ad) =>
         {
 
             if (ad.ZoneId == DorbeVan.AdcolonyInterstitialZoneID)
             {
 
                 Debug.Log("Adcolony Interstitial Ad Registered");
-                // The field stays set after the ad is shown, so the availability checks keep
-                // reporting true until a new request's callback overwrites it.
+                // The close and expiry callbacks below clear the field, so a spent ad is not
+                // reported available.
                 _ad = ad;
             }
             else if (ad.ZoneId == DorbeVan.AdcolonyRewardedZoneID)
@@ -83,37 +94,46 @@ public class AdcolonyAds : MonoBehaviour
 
         };
 
-        AdColony.Ads.OnClosed += (ad) =>
+        AdColony.Ads.OnClosed += closed = (ad) =>
         {
             if (ad.ZoneId == DorbeVan.AdcolonyInterstitialZoneID)
             {
                 Debug.Log("Adcolony Interstitial ad Closed");
+                _ad = null;
                 RequestIntersitialAd();
             }
             else if (ad.ZoneId == DorbeVan.AdcolonyRewardedZoneID)
             {
                 Debug.Log("Adcolony Rewarded ad Closed");
+                _rewardedAd = null;
                 RequestRewardedAd();
             }
 
         };
 
-        AdColony.Ads.OnExpiring += (ad) =>
+        AdColony.Ads.OnExpiring += expiring = (ad) =>
         {
             if (ad.ZoneId == DorbeVan.AdcolonyInterstitialZoneID)
             {
                 Debug.Log("Adcolony Interstitial ad Expire And Requesting new Ad");
+                _ad = null;
                 RequestIntersitialAd();
             }
             else if (ad.ZoneId == DorbeVan.AdcolonyRewardedZoneID)
             {
                 Debug.Log("Adcolony Rewarded ad Expire And Requesting new Ad");
+                _rewardedAd = null;
                 RequestRewardedAd();
             }
         };
 
-        AdColony.Ads.OnRewardGranted += (zoneId, success, name, amount) =>
+        AdColony.Ads.OnRewardGranted += granted = (zoneId, success, name, amount) =>
         {
+            // A skipped video is reported with success false and earns nothing.
+            if (!success)
+            {
+                return;
+            }
             Debug.Log("Give Reward To The User");
             // Throws if nothing has subscribed to OnRewardedCompleted, because the event is raised
             // without a null check.

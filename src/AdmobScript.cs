@@ -212,7 +212,7 @@ public class AdmobScript : MonoBehaviour
 	public void showInterstitial()
 	{
 
-		// When nothing is loaded, this only logs and makes no new request.
+		// When nothing is loaded, this logs and requests one for the next call.
 		if (interstitial.IsLoaded())
 		{
 			interstitial.Show();
@@ -224,6 +224,7 @@ public class AdmobScript : MonoBehaviour
 		{
 			Debug.LogError("Ops Interstitial Ad is not ready :( ");
 			print("Interstitial is not ready yet.");
+			RequestInterstitial();
 		}
 
 

@@ -15,8 +15,8 @@ public class BackButton : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// True on every frame Escape is held, not only the first.
-		if (Input.GetKey (KeyCode.Escape))
+		// True only in the first frame Escape is held, so a held key starts one load.
+		if (Input.GetKeyDown (KeyCode.Escape))
 		{
 			SceneManager.LoadSceneAsync (goToScene);
 

@@ -80,6 +80,15 @@ public class DorbeVan : MonoBehaviour
 			AdcolonyInterstitialZoneID = AndroidInterstitialZoneID;
 			AdcolonyRewardedZoneID = AndroidRewardedZoneID;
 
+			if (Application.platform == RuntimePlatform.IPhonePlayer)
+			{
+				bannerId = this.IosBannerId;
+				interstitiaId = this.IosInterstitialId;
+				unityId = IosUnityAdId;
+				AdcolonyAppId = iOSAdcolonyAppID;
+				AdcolonyInterstitialZoneID = iOSInterstitialZoneID;
+				AdcolonyRewardedZoneID = iOSRewardedZoneID;
+			}
 		}
 	}
 
@@ -99,13 +108,14 @@ public class DorbeVan : MonoBehaviour
 	{
 
 		// The first call builds a top-centre banner so that HideBanner below has a bannerView to
-		// hide. The chosen position then replaces it.
+		// hide and destroy. The chosen position then replaces it.
 		if (!defalultInit) {
 			AdmobScript.DefaultInitiliation ();
 			defalultInit = true;
 		}
 
 		AdmobScript.HideBanner ();
+		AdmobScript.bannerView.Destroy ();
 
 		switch (pos) {
 		case BannerAdPostion.TOP_LEFT:

@@ -55,6 +55,8 @@ public class RewardedButton_GARBERO : MonoBehaviour {
 			Destroy (videoIcon);
 			videoIcon = null;
 			GetComponent<BoxCollider> ().enabled = true;
+			// Destroy waits for the end of the frame; Update must not reach the nulled videoIcon first.
+			enabled = false;
 		}
 
 

@@ -29,6 +29,7 @@ public class dress_up_script : MonoBehaviour
     public bool n_bool;
     public bool b_bool;
     public bool c_bool;
+    bool next_came;
 
     private void Awake()
     {
@@ -135,8 +136,8 @@ public class dress_up_script : MonoBehaviour
         GameObject.Find("h_n1").GetComponent<SpriteRenderer>().sprite = neclus[a];
         GameObject.Find("h_n1").GetComponent<SpriteRenderer>().enabled = true;
 
-        // Once all three flags are true, every further pick also passes this check and starts the
-        // finish again, replaying the effects and the button tween.
+        // Once all three flags are true, every further pick also passes this check;
+        // next_button_come runs the finish only the first time.
         if(n_bool && b_bool && c_bool)
         {
             StartCoroutine("next_button_come");
@@ -179,6 +180,11 @@ public class dress_up_script : MonoBehaviour
     public void next_button_come()
    {
 
+        if (next_came)
+        {
+            return;
+        }
+        next_came = true;
         StartCoroutine("wait");
 
        

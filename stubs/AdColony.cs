@@ -29,6 +29,8 @@ namespace AdColony
 		public static event Action<string, bool, string, int> OnRewardGranted;
 		public static string appId;
 		public static string[] zoneIds = new string[0];
+		/// <summary>Host: while false, requests get no ad; while skipped is true, a rewarded video is skipped.</summary>
+		public static bool fill = true, skipped;
 
 		public static void Configure (string appId, AppOptions options, string[] zoneIds)
 		{
@@ -44,16 +46,20 @@ namespace AdColony
 				Debug.Log ("AdColony zone " + zoneId + " is not configured");
 				return;
 			}
+			if (!fill)
+			{
+				return;
+			}
 			OnRequestInterstitial?.Invoke (new InterstitialAd { ZoneId = zoneId, rewarded = options != null && (options.ShowPrePopup || options.ShowPostPopup) });
 		}
 
-		/// <summary>A rewarded ad grants its reward, then every ad closes.</summary>
+		/// <summary>A rewarded ad grants its reward, with success false when skipped, then every ad closes.</summary>
 		public static void ShowAd (InterstitialAd ad)
 		{
 			Debug.Log ("AdColony ad of zone " + ad.ZoneId + " shown");
 			if (ad.rewarded)
 			{
-				OnRewardGranted?.Invoke (ad.ZoneId, true, "reward", 1);
+				OnRewardGranted?.Invoke (ad.ZoneId, !skipped, "reward", 1);
 			}
 			OnClosed?.Invoke (ad);
 		}
@@ -67,6 +73,8 @@ namespace AdColony
 			OnRewardGranted = null;
 			appId = null;
 			zoneIds = new string[0];
+			fill = true;
+			skipped = false;
 		}
 	}
 }

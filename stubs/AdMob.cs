@@ -51,6 +51,12 @@ namespace GoogleMobileAds.Api
 			shown = false;
 			Debug.Log ("AdMob banner hidden at " + position);
 		}
+
+		public void Destroy ()
+		{
+			shown = loaded = false;
+			Debug.Log ("AdMob banner destroyed at " + position);
+		}
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs
@@ -60,6 +66,8 @@ namespace GoogleMobileAds.Api
 
 	public class InterstitialAd
 	{
+		/// <summary>Host: while true, there is no network and every load fails.</summary>
+		public static bool offline;
 		readonly string adUnitId;
 		bool loaded;
 
@@ -68,17 +76,17 @@ namespace GoogleMobileAds.Api
 
 		public InterstitialAd (string adUnitId) => this.adUnitId = adUnitId;
 
-		/// <summary>An empty unit id fails to load.</summary>
+		/// <summary>An empty unit id, or no network, fails to load.</summary>
 		public void LoadAd (AdRequest request)
 		{
-			loaded = !string.IsNullOrEmpty (adUnitId);
+			loaded = !string.IsNullOrEmpty (adUnitId) && !offline;
 			if (loaded)
 			{
 				OnAdLoaded?.Invoke (this, EventArgs.Empty);
 			}
 			else
 			{
-				OnAdFailedToLoad?.Invoke (this, new AdFailedToLoadEventArgs { Message = "no ad unit id" });
+				OnAdFailedToLoad?.Invoke (this, new AdFailedToLoadEventArgs { Message = offline ? "no network" : "no ad unit id" });
 			}
 		}
 

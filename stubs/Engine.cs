@@ -297,6 +297,9 @@ namespace UnityEngine
 	{
 		/// <summary>True while the host holds the key.</summary>
 		public static bool GetKey (KeyCode key) => Host.keys.Contains (key);
+
+		/// <summary>True in the first frame the host holds the key.</summary>
+		public static bool GetKeyDown (KeyCode key) => Host.keys.Contains (key) && !Host.held.Contains (key);
 	}
 
 	/// <summary>In memory only.</summary>
@@ -315,8 +318,13 @@ namespace UnityEngine
 		public static int Range (int min, int max) => rng.Next (min, max);
 	}
 
+	public enum RuntimePlatform { Android, IPhonePlayer }
+
 	public static class Application
 	{
+		/// <summary>Host: the platform the game runs on.</summary>
+		public static RuntimePlatform platform = RuntimePlatform.Android;
+
 		/// <summary>Ends the host's run.</summary>
 		public static void Quit ()
 		{

@@ -48,6 +48,19 @@ public class AdsTest : EngineTest
 	}
 
 	[Fact]
+	public void An_interstitial_that_failed_to_load_at_start_is_asked_for_again ()
+	{
+		InterstitialAd.offline = true;
+		Open (0);
+		Assert.False (AdmobScript.interstitial.IsLoaded ());
+		InterstitialAd.offline = false;
+		DorbeVan.ShowInterstitial ();
+		Assert.Contains ("error: Ops Interstitial Ad is not ready :( ", Host.log);
+		DorbeVan.ShowInterstitial ();
+		Assert.Contains ("HandleInterstitialOpened event received", Host.log);
+	}
+
+	[Fact]
 	public void AdColony_ads_land_by_zone_play_and_are_requested_again ()
 	{
 		Open (0);
@@ -74,6 +87,26 @@ public class AdsTest : EngineTest
 		DorbeVan.AdcolonyRewardedZoneID = "not configured";
 		ads.RequestRewardedAd ();
 		Assert.Same (rewarded, ads._rewardedAd);
+	}
+
+	[Fact]
+	public void A_spent_or_expired_AdColony_ad_is_not_available_until_a_new_one_lands ()
+	{
+		Open (0);
+		var ads = AdcolonyAds.instance;
+		AdcolonyAds.OnRewardedCompleted += () => { };
+		AdColony.Ads.fill = false;
+		DorbeVan.ShowAdcolonyInterstitial ();
+		Assert.False (ads.IsInterstitialAvailable ());
+		DorbeVan.ShowAdcolonyRewardedAd ();
+		Assert.False (DorbeVan.IsAdcolonyRewardedAvailabe ());
+
+		AdColony.Ads.fill = true;
+		ads.forRequesting ();
+		AdColony.Ads.fill = false;
+		AdColony.Ads.Expire (ads._ad);
+		AdColony.Ads.Expire (ads._rewardedAd);
+		Assert.False (ads.IsInterstitialAvailable () || ads.IsRewardedAvailable ());
 	}
 
 	[Fact]
@@ -154,6 +187,13 @@ public class AdsTest : EngineTest
 		ads._rewardedAd = ad;
 		Host.Frame ();
 
+		AdColony.Ads.skipped = true;
+		Assert.True (Host.Click (item));
+		Assert.Equal (0, PlayerPrefs.GetInt ("tiara"));
+		Assert.True (icon);
+		AdColony.Ads.skipped = false;
+		Host.Frame ();
+
 		var look = item.GetComponent<Renderer> ().material;
 		look.color = new Color (0, 0, 0, 1);
 		Assert.True (Host.Click (item));
@@ -179,15 +219,23 @@ public class AdsTest : EngineTest
 		Assert.True (tiara.GetComponent<BoxCollider> ().enabled);
 	}
 
+	static void Back (string to) => Scenes.Make ("back", null, typeof (BackButton)).GetComponent<BackButton> ().goToScene = to;
+
 	[Fact]
-	public void Escape_held_loads_goToScene ()
+	public void Escape_loads_goToScene_once_however_long_it_is_held ()
 	{
-		Host.AddScene (2, "menu", () => { });
-		Host.Build (() => Scenes.Make ("back", null, typeof (BackButton)).GetComponent<BackButton> ().goToScene = "menu");
+		Host.AddScene (2, "menu", () => Back ("shop"));
+		Host.AddScene (7, "shop", () => { });
+		Host.Build (() => Back ("menu"));
 		Host.Frame ();
 		Assert.Equal (-1, Host.scene);
 		Host.keys.Add (KeyCode.Escape);
 		Host.Run (0.1f);
 		Assert.Equal (2, Host.scene);
+		Host.keys.Clear ();
+		Host.Frame ();
+		Host.keys.Add (KeyCode.Escape);
+		Host.Run (0.1f);
+		Assert.Equal (7, Host.scene);
 	}
 }

@@ -23,6 +23,20 @@ public class FirstSceneTest : EngineTest
 		Assert.Same (ids.gameObject, Find ("DorbeVan"));
 		Assert.Same (admob.gameObject, Find ("AdmobScript"));
 		Assert.Equal ("kept", DorbeVan.bannerId);
+
+		int rewards = 0;
+		AdcolonyAds.OnRewardedCompleted += () => rewards++;
+		DorbeVan.ShowAdcolonyRewardedAd ();
+		Assert.Equal (1, rewards);
+	}
+
+	[Fact]
+	public void On_iOS_the_iOS_ad_ids_are_used ()
+	{
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Open (0);
+		Assert.Equal (new[] { "id-IosBannerId", "id-IosInterstitialId", "id-IosUnityAdId", "id-iOSAdcolonyAppID", "id-iOSInterstitialZoneID", "id-iOSRewardedZoneID" },
+			new[] { DorbeVan.bannerId, DorbeVan.interstitiaId, DorbeVan.unityId, DorbeVan.AdcolonyAppId, DorbeVan.AdcolonyInterstitialZoneID, DorbeVan.AdcolonyRewardedZoneID });
 	}
 
 	[Fact]
