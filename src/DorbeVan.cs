@@ -73,22 +73,14 @@ public class DorbeVan : MonoBehaviour
 			DontDestroyOnLoad(gameObject);
 			instance = this;
 
-			bannerId = this.AndroidBannerId;
-			interstitiaId = this.AndroidInterstitialId;
-			unityId = AndroidUnityAdId;
-			AdcolonyAppId = AndroidAdcolonyAppID;
-			AdcolonyInterstitialZoneID = AndroidInterstitialZoneID;
-			AdcolonyRewardedZoneID = AndroidRewardedZoneID;
+			bool ios = Application.platform == RuntimePlatform.IPhonePlayer;
+			bannerId = ios ? this.IosBannerId : this.AndroidBannerId;
+			interstitiaId = ios ? this.IosInterstitialId : this.AndroidInterstitialId;
+			unityId = ios ? IosUnityAdId : AndroidUnityAdId;
+			AdcolonyAppId = ios ? iOSAdcolonyAppID : AndroidAdcolonyAppID;
+			AdcolonyInterstitialZoneID = ios ? iOSInterstitialZoneID : AndroidInterstitialZoneID;
+			AdcolonyRewardedZoneID = ios ? iOSRewardedZoneID : AndroidRewardedZoneID;
 
-			if (Application.platform == RuntimePlatform.IPhonePlayer)
-			{
-				bannerId = this.IosBannerId;
-				interstitiaId = this.IosInterstitialId;
-				unityId = IosUnityAdId;
-				AdcolonyAppId = iOSAdcolonyAppID;
-				AdcolonyInterstitialZoneID = iOSInterstitialZoneID;
-				AdcolonyRewardedZoneID = iOSRewardedZoneID;
-			}
 		}
 	}
 
