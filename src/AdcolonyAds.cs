@@ -162,7 +162,7 @@ public class AdcolonyAds : MonoBehaviour
 
     public bool IsInterstitialAvailable()
     {
-        return !(_ad == null);
+        return _ad != null;
     }
 
 
@@ -194,7 +194,7 @@ public class AdcolonyAds : MonoBehaviour
     public bool IsRewardedAvailable()
     {
                 
-        return !(_rewardedAd == null);
+        return _rewardedAd != null;
     }
 
 }

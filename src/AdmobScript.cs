@@ -14,10 +14,6 @@ public class AdmobScript : MonoBehaviour
 
 	public static BannerView bannerView;
 	public static InterstitialAd interstitial;
-	
-	public AdmobScript()
-	{
-	}
 
 
 	void Awake()
